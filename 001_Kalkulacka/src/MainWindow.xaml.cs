@@ -1,5 +1,6 @@
 using System;
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Input;
 using Kalkulacka;
 
@@ -121,6 +122,16 @@ namespace Kalkulacka
                 Display.Text = "0";
             }
             VratFocusNaDisplay();
+        }
+
+        private void Number_Click(object sender, RoutedEventArgs e)
+        {
+            SpracujCislo(((Button)sender).Content.ToString());
+        }
+
+        private void Operation_Click(object sender, RoutedEventArgs e)
+        {
+            SpracujOperaciu(((Button)sender).Content.ToString());
         }
 
         private void SignToggle_Click(object sender, RoutedEventArgs e)
