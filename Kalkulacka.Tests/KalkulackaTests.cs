@@ -33,6 +33,7 @@ namespace Kalkulacka.Tests
         {
             Assert.Equal(81, mk.Mocnina(3, 4));
             Assert.Equal(0.125, mk.Mocnina(2, -3));
+            Assert.Equal(1, mk.Mocnina(0, 0));
             Assert.Equal(0, mk.Mocnina(0, 3));
         }
 

@@ -42,14 +42,10 @@ namespace Kalkulacka
         }
         /// <summary>
         /// Repeated multiplication, or division for a negative exponent: 2 to -3 gives 1/2/2/2 =
-        /// 0.125. Zero to the power zero gives 0 here.
+        /// 0.125.
         /// </summary>
         public double Mocnina(double zaklad, int exp)
         {
-            if (zaklad == 0 && exp == 0)
-            {
-                return 0;
-            }
             double vysledek = 1;
 
             if (exp < 0)
