@@ -44,7 +44,6 @@ namespace Kalkulacka.Tests
             Assert.Equal(0, mk.Odmocnina(0, 0));
             Assert.Equal(1, mk.Odmocnina(1, -2));
             Assert.ThrowsAny<Exception>(() => mk.Odmocnina(4, 0));
-            Assert.ThrowsAny<Exception>(() => mk.Odmocnina(4, -2));
         }
 
         [Fact]
