@@ -26,6 +26,7 @@ namespace Kalkulacka.Tests
             Assert.Equal(1, mk.Factorial(0));
             Assert.Equal(120, mk.Factorial(5));
             Assert.ThrowsAny<Exception>(() => mk.Factorial(-1));
+            Assert.Throws<OverflowException>(() => mk.Factorial(21));
         }
 
         [Fact]
@@ -44,6 +45,7 @@ namespace Kalkulacka.Tests
             Assert.Equal(0, mk.Odmocnina(0, 0));
             Assert.Equal(1, mk.Odmocnina(1, -2));
             Assert.ThrowsAny<Exception>(() => mk.Odmocnina(4, 0));
+            Assert.ThrowsAny<Exception>(() => mk.Odmocnina(-9, 2));
         }
 
         [Fact]
@@ -54,21 +56,38 @@ namespace Kalkulacka.Tests
             Assert.Equal(3, mk.Log10(1000), 10);
             Assert.ThrowsAny<Exception>(() => mk.Ln(0));
             Assert.ThrowsAny<Exception>(() => mk.Log10(-1));
+            Assert.ThrowsAny<Exception>(() => mk.Log10(double.PositiveInfinity));
         }
     }
 
     public class ProfilingTests
     {
-        [Fact]
-        public void VypiseVyberovuSmerodatnuOdchylku()
+        private static string[] Spusti(string vstup)
         {
             StringWriter vystup = new StringWriter();
-            Console.SetIn(new StringReader("2\t4 x  6"));
+            Console.SetIn(new StringReader(vstup));
             Console.SetOut(vystup);
+            Console.SetError(vystup);
 
             Profiling.Main();
 
-            Assert.Contains("2", vystup.ToString().Split(Environment.NewLine));
+            return vystup.ToString().Split(Environment.NewLine);
+        }
+
+        [Fact]
+        public void VypiseVyberovuSmerodatnuOdchylku()
+        {
+            Assert.Contains("2", Spusti("2\t4 x  6"));
+            // Rounding leaves the variance of these equal numbers just below 0.
+            Assert.Contains("0", Spusti("5940803.9 5940803.9 5940803.9"));
+        }
+
+        [Fact]
+        public void JednoCisloVypiseChybu()
+        {
+            Assert.Contains("Treba aspon dve cisla.", Spusti("5"));
+            Assert.Equal(1, Environment.ExitCode);
+            Environment.ExitCode = 0;
         }
     }
 }

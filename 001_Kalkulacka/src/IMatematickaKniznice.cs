@@ -31,7 +31,7 @@ namespace Kalkulacka
         double Vydel(double a, double b);
 
         /// <summary>
-        /// Throws for negative n.
+        /// Throws for negative n, and for n above 20, whose factorial overflows long.
         /// </summary>
         long Factorial(int n);
 
@@ -40,11 +40,11 @@ namespace Kalkulacka
         /// </summary>
         double Mocnina(double zaklad, int exp);
         /// <summary>
-        /// n-th root of x; n must be positive unless x is 0 or 1.
+        /// n-th root of x; n must be positive unless x is 0 or 1, and an even n needs x >= 0.
         /// </summary>
         double Odmocnina(double x, int n);
         /// <summary>
-        /// Natural logarithm; x must be positive.
+        /// Natural logarithm; x must be positive and finite.
         /// </summary>
         double Ln(double x);
         double Log10(double x);

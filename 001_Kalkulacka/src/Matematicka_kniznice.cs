@@ -25,7 +25,7 @@ namespace Kalkulacka
             return a / b;
         }
         /// <summary>
-        /// 20! is the largest factorial that fits in long.
+        /// 20! is the largest factorial that fits in long; a larger n throws OverflowException.
         /// </summary>
         public long Factorial(int n)
         {
@@ -36,7 +36,7 @@ namespace Kalkulacka
             long result = 1;
             for(int i = 2; i <= n; i++)
             {
-                result *= i;
+                result = checked(result * i);
             }
             return result;
         }
@@ -78,7 +78,7 @@ namespace Kalkulacka
             {
                 return 1;
             }
-            if (n <= 0)
+            if (n <= 0 || (x < 0 && n % 2 == 0))
             {
                 throw new Exception("Neni definovan");
             }
@@ -102,7 +102,7 @@ namespace Kalkulacka
         }
         public double Ln(double x)
         {
-            if (x <= 0)
+            if (x <= 0 || double.IsInfinity(x))
             {
                 throw new Exception("Neni definovan");
             }

@@ -46,12 +46,22 @@ namespace KalkulackaProfiling
                 }
             }
 
-            double mean = mk.Vydel(suma, n);
-            // Computes sum of squares minus n times mean squared, e.g. 2,4,6: 56 - 3*16 = 8.
-            double variance = mk.Odcitej(sumaSquares, mk.Vynasob(n, mk.Mocnina(mean, 2)));
+            try
+            {
+                double mean = mk.Vydel(suma, n);
+                // Computes sum of squares minus n times mean squared, e.g. 2,4,6: 56 - 3*16 = 8.
+                // Rounding can leave it just below 0 for equal numbers, so it is floored at 0.
+                double variance = Math.Max(0, mk.Odcitej(sumaSquares, mk.Vynasob(n, mk.Mocnina(mean, 2))));
 
-            // Dividing by n - 1 gives the sample variance; 8 / 2 = 4, so 2 is printed for 2,4,6.
-            Console.WriteLine(mk.Odmocnina(mk.Vydel(variance, n - 1), 2));
+                // Dividing by n - 1 gives the sample variance; 8 / 2 = 4, so 2 is printed for 2,4,6.
+                Console.WriteLine(mk.Odmocnina(mk.Vydel(variance, n - 1), 2));
+            }
+            catch (DivideByZeroException)
+            {
+                // Fewer than two numbers leave n or n - 1 at 0.
+                Console.Error.WriteLine("Treba aspon dve cisla.");
+                Environment.ExitCode = 1;
+            }
 
             if (isOutputInteractive)
             {
