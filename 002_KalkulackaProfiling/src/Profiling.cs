@@ -10,15 +10,15 @@ namespace KalkulackaProfiling
         {
             Matematicka_kniznice mk = new Matematicka_kniznice();
             // Redirected input is treated as non-interactive, so no prompt or final wait is shown.
-            bool isOutputInteractive = !Console.IsInputRedirected;
+            bool isInputInteractive = !Console.IsInputRedirected;
 
-            if (isOutputInteractive)
+            if (isInputInteractive)
             {
                 Console.WriteLine("Zadaj cisla oddelene medzerou a stlac Enter:");
             }
 
             string input;
-            if (isOutputInteractive)
+            if (isInputInteractive)
             {
                 input = Console.ReadLine() ?? "";
             }
@@ -63,7 +63,7 @@ namespace KalkulackaProfiling
                 Environment.ExitCode = 1;
             }
 
-            if (isOutputInteractive)
+            if (isInputInteractive)
             {
                 Console.WriteLine("\nStlac Enter pre zatvorenie...");
                 Console.ReadLine();
